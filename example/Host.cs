@@ -43,7 +43,7 @@ public class Host
     }
 
     /// <summary>
-    /// Carries out one command, then plays one frame.
+    /// Carries out one command, then plays one frame, or the frames of a wait.
     /// </summary>
     public void Run(string line)
     {
@@ -70,7 +70,7 @@ public class Host
                     PlayerLoop.PressKey(Enum.Parse<KeyCode>(words[1]));
                     break;
                 case "wait":
-                    frames += (int)Math.Round(Number(words[1]) / frameTime);
+                    frames = Math.Max(1, (int)Math.Round(Number(words[1]) / frameTime));
                     break;
                 case "show":
                     Show(Need(words[1]));
@@ -454,9 +454,9 @@ public class Host
         cameraTrigger.otherSideCollider.AddComponent<BoxCollider>();
 
         LightsManager lights = Obj("Lights").AddComponent<LightsManager>();
-        lights.headLights = Objs("Truck", 3, true, "HeadLight");
-        lights.leftIndicators = Objs("Truck", 3, true, "LeftIndicator");
-        lights.rightIndicators = Objs("Truck", 3, true, "RightIndicator");
+        lights.headLights = Objs("Truck", 3, false, "HeadLight");
+        lights.leftIndicators = Objs("Truck", 3, false, "LeftIndicator");
+        lights.rightIndicators = Objs("Truck", 3, false, "RightIndicator");
         lights.leftIndicatorOnUI = Obj("LeftIndicatorOn");
         lights.leftIndicatorOffUI = Obj("LeftIndicatorOff");
         lights.rightIndicatorOnUI = Obj("RightIndicatorOn");

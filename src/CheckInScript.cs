@@ -42,7 +42,7 @@ public class CheckInScript : MonoBehaviour
 
     private void ActivatePoliceMan(int index)
     {
-        if (index < policemen.Length)
+        if (index <= policemen.Length)
         {
             policemen[index-1].SetActive(true);
 
@@ -51,7 +51,7 @@ public class CheckInScript : MonoBehaviour
 
     private void DeactivatePoliceMan(int index)
     {
-        if (index<policemen.Length)
+        if (index<=policemen.Length)
         {
             policemen[index - 1].SetActive(false);
         }

@@ -168,6 +168,7 @@ public class gamePlay : MonoBehaviour
         {
             timeBarText.text = FormatSeconds(0);
             watchVideo.SetActive(true);
+            CancelInvoke("timeChekker");
             GameFail();
         }
         else

@@ -161,6 +161,7 @@ public class levelSelectionScript : MonoBehaviour
 
         GameConstant.currentLevel = index;
         GameConstant.currenMode = GameConstant.Modes.Story;
+        PlayerPrefs.SetInt("forestLevelNumber", index);
         for (int i = 0; i < forestSelectedLevel.Length; i++)
         {
             if (i == index - 1)
