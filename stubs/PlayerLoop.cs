@@ -191,18 +191,5 @@ namespace UnityEngine
                 }
             }
         }
-
-        /// <summary>Drops the invokes of a destroyed object.</summary>
-        internal static void Forget(GameObject gameObject)
-        {
-            foreach (Call call in calls.ToArray())
-            {
-                if (call.owner.gameObject == gameObject)
-                {
-                    call.cancelled = true;
-                    calls.Remove(call);
-                }
-            }
-        }
     }
 }

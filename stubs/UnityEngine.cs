@@ -31,7 +31,6 @@ namespace UnityEngine
             GameObject gameObject = obj as GameObject;
             gameObject.SetActive(false);
             PlayerLoop.objects.Remove(gameObject);
-            PlayerLoop.Forget(gameObject);
         }
     }
 
@@ -48,25 +47,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        bool isEnabled = true;
-
-        public bool enabled
-        {
-            get { return isEnabled; }
-            set
-            {
-                if (isEnabled == value)
-                {
-                    return;
-                }
-                isEnabled = value;
-                MonoBehaviour behaviour = this as MonoBehaviour;
-                if (behaviour != null && behaviour.awoken && gameObject.activeSelf)
-                {
-                    behaviour.Message(value ? "OnEnable" : "OnDisable", null);
-                }
-            }
-        }
+        public bool enabled = true;
     }
 
     public class MonoBehaviour : Behaviour
@@ -94,7 +75,7 @@ namespace UnityEngine
             PlayerLoop.CancelCalls(this, methodName);
         }
 
-        internal static MethodInfo Method(Type type, string methodName)
+        static MethodInfo Method(Type type, string methodName)
         {
             string key = type.FullName + "." + methodName;
             MethodInfo method;
@@ -478,18 +459,16 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// There is no sound device: Play marks the source as playing its clip.
+    /// There is no sound device, so Play is heard by nobody; the clip, volume and loop stay set.
     /// </summary>
     public class AudioSource : Component
     {
         public AudioClip clip;
         public float volume = 1;
         public bool loop;
-        public bool isPlaying;
 
         public void Play()
         {
-            isPlaying = true;
         }
     }
 
