@@ -475,7 +475,7 @@ public class Host
         GameObject car = Obj("Car");
         car.tag = "Traffic";
         car.transform.position = new Vector3(-100, 0, 0);
-        car.transform.eulerAngles = new Vector3(0, 0, 10);
+        car.transform.eulerAngles = new Vector3(0, 270, 10);
         car.AddComponent<BoxCollider>();
         car.AddComponent<NavMeshAgent>();
         car.AddComponent<DestinationForNavmesh>().destinationPoint = waypoints[0];

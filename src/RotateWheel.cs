@@ -7,8 +7,8 @@ public class RotateWheel : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The angle is -speed times frame time. For example, 500 at 60 fps gives about -8.3
-        // degrees.
-        gameObject.transform.localEulerAngles = new Vector3(-1 * speed * Time.deltaTime, 0, 0);
+        // Each frame turns the wheel about its own X axis by -speed times frame time. For example,
+        // 500 at 60 fps gives about -8.3 degrees.
+        gameObject.transform.Rotate(new Vector3(-1 * speed * Time.deltaTime, 0, 0), Space.Self);
     }
 }

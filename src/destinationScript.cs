@@ -94,7 +94,7 @@ public class destinationScript : MonoBehaviour
         parking.gameObject.SetActive(false);
         gamePlayScript.GamePlayControls.SetActive(false);
         cameraObject.SetActive(true);
-        StartCoroutine(SwapPoints(0));
+        StartCoroutine(SwapPoints(2));
         // The cut camera stays on for two seconds while controls are hidden.
         StartCoroutine(CameraFalse(2));
     }
@@ -109,6 +109,7 @@ public class destinationScript : MonoBehaviour
         if(!isFinalPoint)
         {
             Debug.Log("waiting for pilice man  ");
+            yield return new WaitForSeconds(delay);
 
             Debug.Log("wait is over  ");
             cameraObject.SetActive(false);

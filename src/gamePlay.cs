@@ -210,8 +210,11 @@ public class gamePlay : MonoBehaviour
         {
             Debug.Log("Do rewarded user here ");
             mainCamera.GetComponent<AudioListener>().enabled = true;
-            // Cancelling first keeps the restart from stacking a second repeating timer.
+            // Cancelling first keeps the restart from stacking a second repeating timer, and a fail
+            // delay still waiting must not freeze the game again.
             CancelInvoke("timeChekker");
+            StopAllCoroutines();
+            trucks[selectedTruckNumber - 1].GetComponent<Rigidbody>().isKinematic = false;
             Levelfail.SetActive(false);
             Time.timeScale = 1;
             // The reward is 30 seconds, and counting restarts immediately.

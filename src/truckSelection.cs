@@ -98,7 +98,12 @@ public class truckSelection : MonoBehaviour
     {
         SoundManager.PlaySound(SoundManager.NameOfSounds.Button);
         SceneManager.LoadScene("LevelSelection");
-        StartCoroutine(showAd(1));
+        var hasany = FindObjectOfType<AdsSDKManager>();
+        if (hasany != null)
+        {
+            hasany.ShowAdd();
+
+        }
     }
 
     public void RightButtonClicked()

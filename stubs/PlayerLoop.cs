@@ -158,11 +158,11 @@ namespace UnityEngine
             }
         }
 
-        internal static void StopCoroutines(GameObject gameObject)
+        internal static void StopCoroutines(GameObject gameObject, MonoBehaviour owner = null)
         {
             foreach (Routine routine in routines.ToArray())
             {
-                if (routine.owner.gameObject == gameObject)
+                if (routine.owner.gameObject == gameObject && (owner == null || routine.owner == owner))
                 {
                     routine.stopped = true;
                     routines.Remove(routine);

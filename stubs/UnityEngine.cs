@@ -60,6 +60,11 @@ namespace UnityEngine
             PlayerLoop.StartCoroutine(this, routine);
         }
 
+        public void StopAllCoroutines()
+        {
+            PlayerLoop.StopCoroutines(gameObject, this);
+        }
+
         public void Invoke(string methodName, float time)
         {
             PlayerLoop.AddCall(this, methodName, time, -1);

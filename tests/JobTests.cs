@@ -138,7 +138,12 @@ public class JobTests : Play
         Assert.InRange(Fill("StoryLevel1Stop1Gauge"), 0.4f, 0.6f);
         Run("exit StoryLevel1Stop1 Truck1");
         Assert.Equal(0, Fill("StoryLevel1Stop1Gauge"));
-        Run("enter StoryLevel1Stop1 Truck1", "wait 4.5");
+        Run("enter StoryLevel1Stop1 Truck1", "wait 4.2");
+        Assert.True(Active("StoryLevel1Stop1Camera"));
+        Assert.False(Active("Controls"));
+        Run("wait 2");
+        Assert.False(Active("StoryLevel1Stop1Camera"));
+        Assert.True(Active("Controls"));
         Assert.False(Active("StoryLevel1Stop1"));
         Assert.True(Active("StoryLevel1Stop2"));
         Assert.True(Active("Objective"));
@@ -266,6 +271,7 @@ public class JobTests : Play
         Near(Find("Waypoint2").transform.position, agent.destination);
         Assert.False(Find("Waypoint2").GetComponent<BoxCollider>().enabled);
         Near(345, Find("Car").transform.eulerAngles.x);
+        Near(270, Find("Car").transform.eulerAngles.y);
         Run("exit Waypoint1 Car", "wait 1.1");
         Assert.True(Find("Waypoint2").GetComponent<BoxCollider>().enabled);
 
@@ -296,6 +302,8 @@ public class JobTests : Play
     public void SceneryShowsOnePropAndMovesAtItsSpeeds()
     {
         Start("GamePlayForest");
+        Run("wait 0.04");
+        Near(330, Find("Wheel").transform.localEulerAngles.x);
         Assert.Single(new[] { "Prop1", "Prop2", "Prop3" }, Active);
         float turned = Find("Rotator").transform.eulerAngles.y;
         Vector3 orbit = Find("Orbiter").transform.position;
@@ -303,7 +311,6 @@ public class JobTests : Play
         Run("wait 9");
         Near(turned + 45, Find("Rotator").transform.eulerAngles.y);
         Near(new Vector3(orbit.z, 0, -orbit.x), Find("Orbiter").transform.position);
-        Near(350, Find("Wheel").transform.localEulerAngles.x);
         Near(apart - 9, Vector3.Distance(Find("Follower").transform.position, Find("Truck1").transform.position));
     }
 }

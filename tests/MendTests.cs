@@ -43,5 +43,11 @@ public class MendTests : Play
         Assert.False(Active("LevelFail"));
         Assert.Equal(1, Time.timeScale);
         Assert.Equal("00:26", Text("TimeText"));
+        Assert.False(Find("Truck1").GetComponent<Rigidbody>().isKinematic);
+
+        Start("GamePlayForest");
+        Run("GamePlay okButtonClicked", "wait 122", "GamePlay WatchVideoToHavetime", "wait 3");
+        Assert.False(Active("LevelFail"));
+        Assert.Equal("00:27", Text("TimeText"));
     }
 }

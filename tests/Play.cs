@@ -76,6 +76,6 @@ public abstract class Play
     /// <summary>Acknowledges the objective and parks the truck at the stop.</summary>
     protected void Park(string stop)
     {
-        Run("GamePlay okButtonClicked", "enter " + stop + " Truck1", "wait 4.5", "exit " + stop + " Truck1");
+        Run("GamePlay okButtonClicked", "enter " + stop + " Truck1", "wait 6.5", "exit " + stop + " Truck1");
     }
 }
