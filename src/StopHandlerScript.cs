@@ -177,13 +177,13 @@ public class StopHandlerScript : MonoBehaviour
         {
             Debug.Log("game completed  ");
 
-            StartCoroutine(SpawanPoliceMen());
+            StartCoroutine(GameOverDelay());
 
         }
 
     }
 
-    IEnumerator SpawanPoliceMen()
+    IEnumerator GameOverDelay()
     {
         trucks[currentTruckNumber - 1].GetComponent<Rigidbody>().isKinematic = false;
         // The level-complete screen appears 1.5 s after the truck's physics is re-enabled.

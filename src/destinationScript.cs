@@ -21,7 +21,7 @@ public class destinationScript : MonoBehaviour
     /// <summary>
     /// Only colliders with this tag fill the gauge; Awake switches it to Player for robot spots.
     /// </summary>
-    private string tag = "Bus";
+    private string parkingTag = "Bus";
 
     void OnEnable()
     {
@@ -42,11 +42,11 @@ public class destinationScript : MonoBehaviour
         currentTruckNumber = PlayerPrefs.GetInt("SelectedTruck", 1);
         if (IsRobot)
         {
-            tag = "Player";
+            parkingTag = "Player";
         }
         else if(IsCar)
         {
-            tag = "Bus";
+            parkingTag = "Bus";
         }
     }
 
@@ -58,7 +58,7 @@ public class destinationScript : MonoBehaviour
 
     private void OnTriggerStay(Collider other)
     {
-        if (other.gameObject.tag.Equals(tag))
+        if (other.gameObject.tag.Equals(parkingTag))
         {
             if (parking.fillAmount < 1 && isParkingFill == false)
             {
@@ -82,7 +82,7 @@ public class destinationScript : MonoBehaviour
 
     private void OnTriggerExit(Collider other)
     {
-        if (other.gameObject.tag.Equals(tag))
+        if (other.gameObject.tag.Equals(parkingTag))
         {
             // Leaving resets progress, so the stay must be unbroken.
             parking.fillAmount = 0;

@@ -11,7 +11,7 @@ public class trafficHandler : MonoBehaviour {
     splineMove sm;
     float distance;
 
-    bool flag;
+    bool isPaused;
     void Start()
     {
         int tempTruckValue = PlayerPrefs.GetInt("SelectedTruck", 1);
@@ -26,16 +26,16 @@ public class trafficHandler : MonoBehaviour {
     {
 
         distance = Vector3.Distance(target.position,this.gameObject.transform.position);
-        // Within 20 units of the truck, the spline mover pauses. flag makes Resume run only once
+        // Within 20 units of the truck, the spline mover pauses. isPaused makes Resume run only once
         // after the truck moves away, not on every frame.
         if (distance < 20)
         {
             sm.Pause(0);
-            flag = true;
+            isPaused = true;
         }
-        else if(flag)
+        else if(isPaused)
         {
-            flag = false;
+            isPaused = false;
             sm.Resume();
         }
     }
