@@ -153,10 +153,10 @@ public class gamePlay : MonoBehaviour
         mainCamera.GetComponent<AudioListener>().enabled = false;
         // A time scale of 0 also halts physics and scaled waits; ResumeButtonClicked restores it.
         Time.timeScale = 0;
-        var hasany = FindObjectOfType<AdsSDKManager>();
-        if(hasany != null)
+        var _adManager = FindObjectOfType<AdsSDKManager>();
+        if(_adManager != null)
         {
-            hasany.ShowAdd();
+            _adManager.ShowAdd();
 
         }
     }
@@ -185,10 +185,10 @@ public class gamePlay : MonoBehaviour
         SoundManager.PlaySound(SoundManager.NameOfSounds.CrashSound);
         StopCar();
         StartCoroutine(GameFailDelay());
-        var hasany = FindObjectOfType<AdsSDKManager>();
-        if (hasany != null)
+        var _adManager = FindObjectOfType<AdsSDKManager>();
+        if (_adManager != null)
         {
-            hasany.ShowAdd();
+            _adManager.ShowAdd();
 
         }
     }
@@ -243,10 +243,10 @@ public class gamePlay : MonoBehaviour
         Time.timeScale = 1;
         SoundManager.PlaySound(SoundManager.NameOfSounds.Button);
         SceneManager.LoadScene("MainMenu");
-        var hasany = FindObjectOfType<AdsSDKManager>();
-        if (hasany != null)
+        var _adManager = FindObjectOfType<AdsSDKManager>();
+        if (_adManager != null)
         {
-            hasany.ShowAdd();
+            _adManager.ShowAdd();
 
         }
     }
@@ -288,10 +288,10 @@ public class gamePlay : MonoBehaviour
     public void WatchVideoToHavetime()
     {
         SoundManager.PlaySound(SoundManager.NameOfSounds.Button);
-        var hasany = FindObjectOfType<AdsSDKManager>();
-        if (hasany != null)
+        var _adManager = FindObjectOfType<AdsSDKManager>();
+        if (_adManager != null)
         {
-            hasany.showRewardVideo();
+            _adManager.showRewardVideo();
 
         }
     }

@@ -98,10 +98,10 @@ public class truckSelection : MonoBehaviour
     {
         SoundManager.PlaySound(SoundManager.NameOfSounds.Button);
         SceneManager.LoadScene("LevelSelection");
-        var hasany = FindObjectOfType<AdsSDKManager>();
-        if (hasany != null)
+        var _adManager = FindObjectOfType<AdsSDKManager>();
+        if (_adManager != null)
         {
-            hasany.ShowAdd();
+            _adManager.ShowAdd();
 
         }
     }
