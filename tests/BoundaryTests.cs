@@ -2,9 +2,10 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The level-six sign, the last police slot and the rewarded video after time-out.
+/// Rules at their edges: the level-six sign, the last police slot and the rewarded video after
+/// time-out.
 /// </summary>
-public class MendTests : Play
+public class BoundaryTests : Play
 {
     [Fact]
     public void LevelSixSignShowsFromForestLevelSix()
